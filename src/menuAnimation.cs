@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class menuAnimation : MonoBehaviour {
+
+	/// <summary>
+	/// Has no body, so calling it changes nothing.
+	/// </summary>
+	public void destroyBar()
+	{
+	}
+}
