@@ -74,7 +74,7 @@ public static class Program {
 	/// Calls method on each script of the object that has it, public or not, static or not, with
 	/// the arguments converted to its parameter types; an IEnumerator result runs as a coroutine.
 	/// </summary>
-	public static void Call(string objectName, string method, params string[] args)
+	public static void Call(string objectName, string method, string[] args)
 	{
 		GameObject obj = Find (objectName);
 		if (obj == null) {
@@ -103,7 +103,11 @@ public static class Program {
 	static object Convert(string arg, Type type)
 	{
 		if (typeof(Component).IsAssignableFrom (type)) {
-			return Find (arg).GetComponents<Component> ().First (type.IsInstanceOfType);
+			GameObject obj = Find (arg);
+			if (obj == null) {
+				throw new ArgumentException ("unknown object: " + arg);
+			}
+			return obj.GetComponents<Component> ().First (type.IsInstanceOfType);
 		}
 		return System.Convert.ChangeType (arg, type, CultureInfo.InvariantCulture);
 	}
