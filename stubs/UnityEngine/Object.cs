@@ -203,8 +203,6 @@ namespace UnityEngine {
 				components.RemoveAll (c => c.gameObject == o);
 			}
 			destroyed.Clear ();
-			Input.keys = new KeyCode[0];
-			Input.touches = new Touch[0];
 			if (reload) {
 				Load (builder);
 			}
