@@ -26,6 +26,8 @@ public static class Scene {
 		AdMobManager manager = ads.AddComponent<AdMobManager> ();
 		manager.androidBannerId = "test-banner";
 		manager.androidInterstitialId = "test-interstitial";
+		manager.iosBannerId = "test-ios-banner";
+		manager.iosInterstitialId = "test-ios-interstitial";
 		manager.isTesting = true;
 		manager.deviceId = "this-device";
 		ads.AddComponent<game> ();

@@ -39,11 +39,13 @@ public class AdMobManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each call creates a new bottom banner and replaces bannerView, so only the newest banner is
-    /// kept here.
+    /// Each call destroys the banner held in bannerView and creates a new bottom banner in its place.
     /// </summary>
     public static void RequestBanner() {
-		string adUnitId = _androidBannerId;
+		string adUnitId = Application.platform == RuntimePlatform.IPhonePlayer ? _iosBannerId : _androidBannerId;
+		if (bannerView != null) {
+			bannerView.Destroy ();
+		}
 		bannerView = new BannerView(adUnitId, AdSize.SmartBanner,AdPosition.Bottom);
 
         // Create an empty ad request.
@@ -64,7 +66,7 @@ public class AdMobManager : MonoBehaviour {
 
 	// Initialize an InterstitialAd.
 	public static void RequestInterstitial(){
-		string adUnitId = _androidInterstitialId;
+		string adUnitId = Application.platform == RuntimePlatform.IPhonePlayer ? _iosInterstitialId : _androidInterstitialId;
 
 		// Create an interstitial.
 		interstitial = new InterstitialAd (adUnitId);

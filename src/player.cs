@@ -48,6 +48,7 @@ public class player : MonoBehaviour {
 					time_start = 0;
 					time_end = time_start;
 					pos1 = touch.position;			//Gets the position of the finger when it first touches the screen
+					pos2 = pos1;	// a tap with no Moved phase ends where it began
 					sp.color = Color.blue;
 				}
 				//detect touch Moved

@@ -30,6 +30,7 @@ public abstract class GameTest {
 		scoreSystem.scoreMulti = 1;
 		Time.timeScale = 1;
 		Host.quit = false;
+		Application.platform = RuntimePlatform.Android;
 		PlayerPrefs.SetInt ("best", best);
 		PlayerPrefs.SetInt ("score", 0);
 		PlayerPrefs.SetString ("firstTime", tutorial);

@@ -184,6 +184,9 @@ public class JobTests : GameTest {
 		Assert.Equal (2, Count ("[ads] interstitial test-interstitial show"));
 		Assert.True (Printed ("[ads] banner test-banner hide"));
 		Assert.Equal (2, Count ("[ads] banner test-banner show"));
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Run ("call ads bannerRequest", "call ads interstitialRequest");
+		Assert.True (Printed ("[ads] banner test-ios-banner load") && Printed ("[ads] interstitial test-ios-interstitial load"));
 	}
 
 	[Fact]
@@ -210,6 +213,8 @@ public class JobTests : GameTest {
 		Run ("wait 0.1");
 		Assert.Equal (-1, runner.position.y);
 		Assert.False (animator.GetBool ("jump"));
+		Run ("touch Began 100 500", "touch Ended 100 500", "wait 0.1");
+		Assert.Equal (-1, runner.position.y);
 		Run ("call runner changePosBut");
 		Assert.Equal (1, runner.position.y);
 	}

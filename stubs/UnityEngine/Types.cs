@@ -175,10 +175,17 @@ namespace UnityEngine {
 
 	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
+	public enum RuntimePlatform { Android, IPhonePlayer }
+
 	/// <summary>
 	/// The store and the device are not here: OpenURL and Quit write one line of what they would do.
 	/// </summary>
 	public static class Application {
+
+		/// <summary>
+		/// The device is not here: the game runs as Android unless a test sets another platform.
+		/// </summary>
+		public static RuntimePlatform platform = RuntimePlatform.Android;
 
 		public static int loadedLevel { get { return 0; } }
 

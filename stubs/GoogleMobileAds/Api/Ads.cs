@@ -60,6 +60,11 @@ namespace GoogleMobileAds.Api
 		{
 			Console.WriteLine("[ads] banner " + adUnitId + " hide");
 		}
+
+		public void Destroy()
+		{
+			Console.WriteLine("[ads] banner " + adUnitId + " destroy");
+		}
 	}
 
 	/// <summary>
