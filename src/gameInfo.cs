@@ -132,7 +132,7 @@ public class gameInfo : MonoBehaviour {
 		// flag keep their values.
 		Application.LoadLevel(Application.loadedLevel);
 	}
-	IEnumerator WaitAndPrint(float waitTime) {
+	IEnumerator WaitAndReload(float waitTime) {
 		yield return new WaitForSeconds(waitTime);
 		Application.LoadLevel(Application.loadedLevel);
 	}

@@ -14,13 +14,13 @@ public class splash : MonoBehaviour {
 		if (view_splash) {
 			this.gameObject.SetActive (true);
 			view_splash = false;
-			StartCoroutine(WaitAndPrint(splashTime));
+			StartCoroutine(WaitAndShowMenu(splashTime));
 		} else {
 			this.gameObject.SetActive (false);
 			gameinfo.playGame ();
 		}
 		}
-	IEnumerator WaitAndPrint(float waitTime) {
+	IEnumerator WaitAndShowMenu(float waitTime) {
 		yield return new WaitForSeconds(waitTime);
 		// Destroy takes effect at the end of the frame, so the lines below still run.
 		Destroy (this.gameObject);
