@@ -7,7 +7,6 @@ public class highscoreCtrl : MonoBehaviour {
 	public Color highScoreColor;
 	private int hScore = 0;
 	private int score;
-	private int temp = 0; // for Sign
 	private Text HighScore;
 	public Text Score;
 	public AudioClip highscore; // for tok track
@@ -33,8 +32,7 @@ public class highscoreCtrl : MonoBehaviour {
 			// 25. Once reached, the highscore message plays once per scene load.
 			if(hScore > score)
 			{
-				temp =  hScore - score - 0;
-				HighScore.text = string.Empty + temp ;
+				HighScore.text = string.Empty + (hScore - score);
 			}
 			else
 				if(!highscored)
