@@ -9,7 +9,7 @@ public class scoreCounter : MonoBehaviour {
 	private int score;
 	private Text score_text;
 	//for counting score
-	private int temp;
+	private int step;
 	// Use this for initialization
 	IEnumerator Start () {
 		score =  score_systme.score;
@@ -19,16 +19,16 @@ public class scoreCounter : MonoBehaviour {
 			// counts by 3 and 45 by 4. The loop stops short, so the exact score is set after it.
 			if(score >= 100)
 			{
-				temp = score /100;
+				step = score /100;
 			}else if(score < 100 && score >= 10)
 			{
-				temp = score/10;
+				step = score/10;
 			}else
 			{
-				temp = 1;
+				step = 1;
 			}
 			score_text = GetComponent<Text>();
-			for (int i = 0; i< score;i = i+temp) {
+			for (int i = 0; i< score;i = i+step) {
 				score_text.text = i + string.Empty;
 				yield return new WaitForSeconds(countTime);
 			}
