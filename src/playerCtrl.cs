@@ -19,7 +19,7 @@ public class playerCtrl : MonoBehaviour {
 	public AudioClip fall2; //song when player is fall2
 	public bool isJump;  // is in anomation action 
 	private Vector2 pos1, pos2;
-	private Vector2 box_collider; // box  collider position
+	private Vector2 box_collider_offset; // box  collider position
 	private AudioSource audioSource;
 
 	// Use this for initialization
@@ -27,7 +27,7 @@ public class playerCtrl : MonoBehaviour {
 		audioSource = GetComponent<AudioSource> ();
 		// The starting offset is kept so resetCollider can restore it whenever no jump is in
 		// progress.
-		box_collider = GetComponent<BoxCollider2D>().offset;//get box collider position
+		box_collider_offset = GetComponent<BoxCollider2D>().offset;//get box collider position
 	}
 	
 	// Update is called once per frame
@@ -55,7 +55,7 @@ public class playerCtrl : MonoBehaviour {
 
 	public void resetCollider()
 	{
-		GetComponent<BoxCollider2D>().offset = box_collider; 
+		GetComponent<BoxCollider2D>().offset = box_collider_offset; 
 	}
 
 	/// <summary>
@@ -146,7 +146,7 @@ public class playerCtrl : MonoBehaviour {
 			}
 			else if (collider.transform.name == "block_big") {
 				audioSource.PlayOneShot(fall2,1);
-				Vector3 temp = collider.transform.position;
+				Vector3 blockPosition = collider.transform.position;
 				ScoreBar.GetComponent<scoreMultiplier>().resetMultiplier();
 				ScoreBar.GetComponent<scoreMultiplier>().destroyObj();
 				gameInfo.gameover ();
@@ -157,18 +157,18 @@ public class playerCtrl : MonoBehaviour {
 				if (isJump) {
 					if (player_position == 1) {
 						animator.SetInteger ("state", 7);
-						pos = new Vector3(temp.x+bloodPosition.x,gameObject.GetComponent<BoxCollider2D>().offset.y + bloodPosition.y,bloodPosition.z);
+						pos = new Vector3(blockPosition.x+bloodPosition.x,gameObject.GetComponent<BoxCollider2D>().offset.y + bloodPosition.y,bloodPosition.z);
 					} else {
 						animator.SetInteger ("state", 6);
-						pos = new Vector3(temp.x+bloodPosition.x,-1.2f * transform.GetComponent<BoxCollider2D>().offset.y - bloodPosition.y,bloodPosition.z);
+						pos = new Vector3(blockPosition.x+bloodPosition.x,-1.2f * transform.GetComponent<BoxCollider2D>().offset.y - bloodPosition.y,bloodPosition.z);
 					}
 				} else {
 					if (player_position == 1) {
 						animator.SetInteger ("state", 8);
-						pos = new Vector3(temp.x+bloodPosition.x,gameObject.GetComponent<BoxCollider2D>().offset.y + bloodPosition.y,bloodPosition.z);
+						pos = new Vector3(blockPosition.x+bloodPosition.x,gameObject.GetComponent<BoxCollider2D>().offset.y + bloodPosition.y,bloodPosition.z);
 					} else {
 						animator.SetInteger ("state", 9);
-						pos = new Vector3(temp.x+bloodPosition.x,-1.2f * transform.GetComponent<BoxCollider2D>().offset.y - bloodPosition.y,bloodPosition.z);
+						pos = new Vector3(blockPosition.x+bloodPosition.x,-1.2f * transform.GetComponent<BoxCollider2D>().offset.y - bloodPosition.y,bloodPosition.z);
 					}
 				}
 				blood.SetActive(true);
